@@ -15,9 +15,15 @@ internal class cZalvinorServerWebRTC
 	public const string TRIAL_30_DAYS_KEY = "TRIAL-LICENSE-KEY";
 
 	/// <summary>
-	/// Never assigned in this class, so every wrapper below dereferences this field as it stands.
+	/// Created with the wrapper, which hands the server's error event on to OnZalvinorErrorMsg.
 	/// </summary>
 	private CydaRa.ServerWebRTC m_objWebRTC;
+
+	public cZalvinorServerWebRTC()
+	{
+		m_objWebRTC = new CydaRa.ServerWebRTC();
+		m_objWebRTC.OnZalvinorErrorMsg += new CydaRa._IServerWebRTCEvents_OnZalvinorErrorMsgEventHandler(OnZalvinorErrorMsg);
+	}
 
 	public string GetVersionFile()
 	{
