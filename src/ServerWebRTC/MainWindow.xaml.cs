@@ -41,8 +41,7 @@ namespace ServerWebRTC
 			// retries.
 			if (!m_objServerWebRTC.Initialize("", 8080, "", ""))
 			{
-				string sErrorMsg = m_objServerWebRTC.GetZalvinorErrorMsg();
-				MessageBox.Show("Unable to start the server WebRTC. " + sErrorMsg, "VelveRo SIP SDK", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				MessageBox.Show("Unable to start the server WebRTC. " + m_objServerWebRTC.GetZalvinorErrorMsg(), "VelveRo SIP SDK", MessageBoxButton.OK, MessageBoxImage.Exclamation);
 				return;
 			}
 
